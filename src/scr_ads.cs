@@ -18,12 +18,12 @@ public class scr_ads : MonoBehaviour {
 					PlayerPrefs.SetInt("adCycle", 0);
 					m_showResult = true;
 				}
-				else
-				{
-					currentAdCycle++;
-					PlayerPrefs.SetInt("adCycle", currentAdCycle);
-					m_showResult = true;
-				}
+			}
+			else
+			{
+				currentAdCycle++;
+				PlayerPrefs.SetInt("adCycle", currentAdCycle);
+				m_showResult = true;
 			}
 		}
         #endif

@@ -61,10 +61,10 @@ public class scr_endCam : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		score = score_ref.score;
 		if (score > highScore) {
 			highScore = score;
 		}
-		score = score_ref.score;
 		
 		if (cubeR == null || cubeL == null) {
 			cam.enabled = true;

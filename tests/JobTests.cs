@@ -133,12 +133,12 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void ShowAdShowsAnAdOnlyWhenTheCycleStandsAtFourAndResetsIt() {
+	public void ShowAdAdvancesTheCycleAndShowsAnAdWhenItStandsAtFourThenResetsIt() {
 		scr_ads ads = new GameObject("ads").AddComponent<scr_ads>();
-		PlayerPrefs.SetInt("adCycle", 3);
-		ads.showAd();
-		Assert.Equal(3, PlayerPrefs.GetInt("adCycle", -1));
-		PlayerPrefs.SetInt("adCycle", 4);
+		// From the default of zero, each call short of 4 advances the cycle.
+		for (int call = 0; call < 4; call++) ads.showAd();
+		Assert.Equal(4, PlayerPrefs.GetInt("adCycle", -1));
+		Assert.Equal(0, Count(output.ToString(), "ad shown"));
 		ads.showAd();
 		Assert.Equal(0, PlayerPrefs.GetInt("adCycle", -1));
 		Assert.Equal(1, Count(output.ToString(), "ad shown"));
